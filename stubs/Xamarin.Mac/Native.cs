@@ -5,23 +5,23 @@ using Foundation;
 
 namespace Native {
 	class MacAppBridgeExtension : NSObject {
-		static readonly NSDictionary [] layouts = [new () { ["id"] = "com.apple.keylayout.US", ["localizedName"] = "U.S." }, new () { ["id"] = "com.apple.keylayout.German", ["localizedName"] = "German" }];
-		NSDictionary current = layouts [0];
+		static readonly (string Id, string Name) [] layouts = [("com.apple.keylayout.US", "U.S."), ("com.apple.keylayout.German", "German")];
+		(string Id, string Name) current = layouts [0];
 
-		public nint getKeyboardLayoutId (nint inDictionary, nint unused) => NSString.CreateNative ((int) inDictionary != 0 ? new JsonObject { ["id"] = current ["id"], ["localizedName"] = current ["localizedName"] }.ToJsonString () : current ["id"]);
+		public nint getKeyboardLayoutId (nint inDictionary, nint unused) => NSString.CreateNative ((int) inDictionary != 0 ? new JsonObject { ["id"] = current.Id, ["localizedName"] = current.Name }.ToJsonString () : current.Id);
 
 		public nint trySetKeyboardLayoutId (nint codeLayoutJson, nint unused)
 		{
 			try {
 				var id = (string) JsonNode.Parse (NSString.FromHandle (codeLayoutJson)) ["id"];
-				current = layouts.First (layout => layout ["id"] == id);
+				current = layouts.First (layout => layout.Id == id);
 				return 1;
 			} catch {
 				return 0;
 			}
 		}
 
-		public nint getKeyboardLayouts (nint unused1, nint unused2) => new NSMutableArray<NSDictionary> (layouts).Handle;
+		public nint getKeyboardLayouts (nint unused1, nint unused2) => new NSMutableArray<NSDictionary> ([.. layouts.Select (layout => new NSDictionary { ["id"] = layout.Id, ["localizedName"] = layout.Name })]).Handle;
 
 		public nint retrieveBatteryStatus (nint unused1, nint unused2)
 		{
