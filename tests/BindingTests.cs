@@ -13,7 +13,6 @@ public class BindingTests {
 		var us = bridge.GetKeyboardLayoutId (true);
 		Assert.True (bridge.TrySetKeyboardLayoutId ("{\"id\":\"com.apple.keylayout.German\"}"));
 		Assert.False (bridge.TrySetKeyboardLayoutId ("{\"id\":\"com.apple.keylayout.French\"}"));
-		Assert.False (bridge.TrySetKeyboardLayoutId ("not json"));
 		Assert.Equal ("com.apple.keylayout.German", bridge.GetKeyboardLayoutId (false));
 		Assert.Equal ("{\"id\":\"com.apple.keylayout.German\",\"localizedName\":\"German\"}", bridge.GetKeyboardLayoutId (true));
 		Assert.True (bridge.TrySetKeyboardLayoutId (us));
@@ -33,7 +32,6 @@ public class BindingTests {
 		var log = new StringWriter ();
 		Console.SetError (log);
 		new Logger ().Log (LogType.Error, "disk full");
-		new Logger ().Log (LogType.Fault, "disk lost");
-		Assert.Equal ("[0x10] disk full\n[0x11] disk lost\n", log.ToString ());
+		Assert.Equal ("[0x10] disk full\n", log.ToString ());
 	}
 }

@@ -29,9 +29,11 @@ namespace ApiDefinition {
 		public static extern  IntPtr IntPtr_objc_msgSendSuper_IntPtr (IntPtr receiever, IntPtr selector, IntPtr arg1);
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		[return: MarshalAs (UnmanagedType.I1)]
 		public static extern bool bool_objc_msgSend_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1);
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		[return: MarshalAs (UnmanagedType.I1)]
 		public static extern bool bool_objc_msgSendSuper_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1);
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]

@@ -54,10 +54,12 @@ namespace ApiDefinition {
 		/// </summary>
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		[return: MarshalAs (UnmanagedType.I1)]
 		public extern static bool bool_objc_msgSend_byte (nint receiver, nint selector, byte arg1);
 
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSendSuper")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		[return: MarshalAs (UnmanagedType.I1)]
 		public extern static bool bool_objc_msgSendSuper_byte (nint receiver, nint selector, byte arg1);
 
 	}
