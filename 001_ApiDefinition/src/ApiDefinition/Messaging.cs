@@ -13,20 +13,20 @@ namespace ApiDefinition {
 		internal const string LIBOBJC_DYLIB = "/usr/lib/libobjc.dylib";
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
-		public static extern  IntPtr IntPtr_objc_msgSend (IntPtr receiever, IntPtr selector);
+		public static extern  IntPtr IntPtr_objc_msgSend (IntPtr receiver, IntPtr selector);
 
 		/// <summary>
 		/// objc_msgSendSuper takes a pointer to an objc_super struct as its first argument, not the
 		/// object itself.
 		/// </summary>
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
-		public static extern  IntPtr IntPtr_objc_msgSendSuper (IntPtr receiever, IntPtr selector);
+		public static extern  IntPtr IntPtr_objc_msgSendSuper (IntPtr receiver, IntPtr selector);
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
-		public static extern  IntPtr IntPtr_objc_msgSend_IntPtr (IntPtr receiever, IntPtr selector, IntPtr arg1);
+		public static extern  IntPtr IntPtr_objc_msgSend_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1);
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
-		public static extern  IntPtr IntPtr_objc_msgSendSuper_IntPtr (IntPtr receiever, IntPtr selector, IntPtr arg1);
+		public static extern  IntPtr IntPtr_objc_msgSendSuper_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1);
 
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
 		[return: MarshalAs (UnmanagedType.I1)]

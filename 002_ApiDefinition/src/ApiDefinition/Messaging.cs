@@ -19,7 +19,7 @@ namespace ApiDefinition {
 		/// </summary>
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public extern static nint IntPtr_objc_msgSend (nint receiever, nint selector);
+		public extern static nint IntPtr_objc_msgSend (nint receiver, nint selector);
 
 		/// <summary>
 		/// The Super variants dispatch to the superclass implementation, for subclasses that
@@ -27,7 +27,7 @@ namespace ApiDefinition {
 		/// </summary>
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSendSuper")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public extern static nint IntPtr_objc_msgSendSuper (nint receiever, nint selector);
+		public extern static nint IntPtr_objc_msgSendSuper (nint receiver, nint selector);
 
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
