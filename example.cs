@@ -1,5 +1,5 @@
-#:project 001_ApiDefinition
-#:project 002_ApiDefinition
+#:project MacAppBridgeExtensionBinding
+#:project OSLog
 using MacAppBridgeExtensionBinding;
 using OSLog;
 
